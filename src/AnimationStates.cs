@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class AnimationStates : MonoBehaviour {
+
+	public void onWicketAnimationCompleted(){
+		GameManager.getInstance ().onWicketAnimationCompleted ();
+	}
+}

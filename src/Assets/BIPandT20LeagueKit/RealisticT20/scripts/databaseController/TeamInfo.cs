@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class TeamInfo : MonoBehaviour {
+	public TournamentManager.TournamentTeamIds teamId;
+	
+	
+	
+}

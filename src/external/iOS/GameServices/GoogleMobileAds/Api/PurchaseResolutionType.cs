@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace GoogleMobileAds.Api
+{
+	public enum PurchaseResolutionType
+	{
+		Failure,
+		Success,
+		Cancelled,
+		InvalidProduct
+	}
+}
