@@ -651,7 +651,7 @@ public class GameManager : MonoBehaviour {
 			_achievementManager.onMatchCompleted (false);
 			if(currentGameMode == GameModes.IPL_2017)
 			{
-				GetComponent<TournamentManager>().setUserMatchWinner( true, userTeamStatus.runsScored, 
+				GetComponent<TournamentManager>().setUserMatchWinner( false, userTeamStatus.runsScored, 
 					userTeamStatus.ballsPlayed, opponentTeamStatus.runsScored, opponentTeamStatus.ballsPlayed);
 			}
 			totalMatchesPlayed ++;
@@ -674,7 +674,7 @@ public class GameManager : MonoBehaviour {
 
 			if(currentGameMode == GameModes.IPL_2017)
 			{
-				GetComponent<TournamentManager>().setUserMatchWinner( true, userTeamStatus.runsScored, 
+				GetComponent<TournamentManager>().setUserMatchWinner( false, userTeamStatus.runsScored, 
 					userTeamStatus.ballsPlayed, opponentTeamStatus.runsScored, opponentTeamStatus.ballsPlayed);
 			}
 			totalMatchesPlayed ++;

@@ -180,7 +180,7 @@ public class HudLayer : MonoBehaviour {
 			} else {
 				GameManager.getInstance ().startCricketGame ();
 			}
-		} else if (GameManager.getInstance ().getGameMode () == GameManager.GameModes.NORMAL) {
+		} else if (GameManager.getInstance ().getGameMode () == GameManager.GameModes.LEGEND_BATTING) {
 			GameManager.getInstance ().startCricketGame ();
 		} else {
 			GameManager.getInstance ().GetComponent<UIController> ().batsmanSelectionObj.GetComponent<BatsmanSelection> ().createBatsmanSelection ();			

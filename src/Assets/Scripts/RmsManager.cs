@@ -1,5 +1,7 @@
 using UnityEngine;
 using System.IO;
+using System.Collections.Generic;
+using System.Reflection;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
@@ -26,12 +28,30 @@ public class RmsManager : MonoBehaviour {
 	}
 
 	private sealed class SaveDataBinder : SerializationBinder {
+		// What AchievementManager and TournamentManager save through SaveData (TournamentManager's types are private to it).
+		static System.Type tournamentType(string name) {
+			return typeof(TournamentManager).GetNestedType (name, BindingFlags.NonPublic);
+		}
+		static readonly System.Type[] savedTypes = {
+			typeof(AchievementManager.UserAchievmentData),
+			tournamentType ("TournamentRMSData"),
+			tournamentType ("TournamentStandings"),
+			typeof(List<>).MakeGenericType (tournamentType ("TournamentStandings")),
+			typeof(TournamentManager.TournamentTeamIds),
+			typeof(List<TournamentManager.TournamentTeamIds>)
+		};
+
 		public override System.Type BindToType(string assemblyName, string typeName) {
 			if (typeName == typeof(UserData).FullName) {
 				return typeof(UserData);
 			}
 			if (typeName == typeof(UserCareerData).FullName) {
 				return typeof(UserCareerData);
+			}
+			foreach (System.Type type in savedTypes) {
+				if (typeName == type.FullName) {
+					return type;
+				}
 			}
 			throw new SerializationException ("Unexpected type in save data: " + typeName);
 		}

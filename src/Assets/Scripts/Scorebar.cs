@@ -97,7 +97,7 @@ public class Scorebar : MonoBehaviour {
 
 
 		gameObject.SetActive (true);
-		if (GameManager.getInstance ().getGameMode () == GameManager.GameModes.NORMAL) {
+		if (GameManager.getInstance ().getGameMode () == GameManager.GameModes.LEGEND_BATTING) {
 			statsObj.SetActive (true);
 			batsmanInfoObj.SetActive (false);
 			runsBg.gameObject.SetActive (false);
