@@ -70,7 +70,10 @@ namespace UnityEngine
 			T component = new T ();
 			component.gameObject = this;
 			if (component is Transform) {
-				components.Remove (transform);
+				if (transform != null) {
+					((Transform)(object)component).replace (transform);
+					components.Remove (transform);
+				}
 				transform = component as Transform;
 			}
 			components.Add (component);
@@ -220,6 +223,19 @@ namespace UnityEngine
 		public IEnumerator GetEnumerator ()
 		{
 			return children.GetEnumerator ();
+		}
+
+		internal void replace (Transform old)
+		{
+			position = old.position;
+			parent = old.parent;
+			if (parent != null) {
+				parent.children [parent.children.IndexOf (old)] = this;
+			}
+			foreach (Transform child in old.children) {
+				child.parent = this;
+				children.Add (child);
+			}
 		}
 	}
 
