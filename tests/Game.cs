@@ -70,9 +70,10 @@ public sealed class Game : IDisposable
 		Assert.True (done ());
 	}
 
-	/// <summary>Bats one ball as it comes: taps that many seconds after the perfect moment, or not at (null); waits until the ball has ended.</summary>
-	public void bat (float? tapAt)
+	/// <summary>Bats one ball as it comes: taps that many seconds after the perfect moment, or not at all (null); waits until the ball has ended and returns what was printed.</summary>
+	public string bat (float? tapAt)
 	{
+		int start = output.GetStringBuilder ().Length;
 		GameManager.TeamStatus before = manager.userTeamStatus;
 		waitFor (() => manager.getGameState () == GameManager.GameState.GAME_STATE_UPDDATE_BOWLING_BALL && manager.ball.enabled);
 		if (tapAt != null) {
@@ -80,6 +81,7 @@ public sealed class Game : IDisposable
 			play ("tap");
 		}
 		waitFor (() => manager.userTeamStatus.ballsPlayed != before.ballsPlayed && !manager._flipBoards.gameObject.activeSelf);
+		return output.GetStringBuilder ().ToString (start, output.GetStringBuilder ().Length - start);
 	}
 
 	/// <summary>From the main menu: a quick match, its info counted up and continued.</summary>

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -248,5 +249,130 @@ public class JobTests
 		Assert.Equal (0, path.numPositions);
 		game.bat (0);
 		Assert.Equal ("MUM 42/0", game.text ("Canvas/Scorebar/TeamScore"));
+	}
+
+	[Fact]
+	public void aLostIplMatchIsRecordedAndTheFixturesResumeAtTheNextLaunch ()
+	{
+		using Game game = new Game ();
+		game.play ("click Info", "click IPL", "click Play");
+		TournamentManager tournament = game.part<TournamentManager> ();
+		int played = tournament.getCurrentMatchIndex ();
+		string opponent = "" + tournament.getOpponentTeam ();
+		game.waitFor (() => game.part<HudLayer> ().tapToContinue.activeInHierarchy);
+		game.play ("click Continue", "click Select", "click Batsman2", "click Select");
+		for (int batsman = 3; game.text ("Canvas/MatchResult/Lost") == null; batsman++) {
+			game.bat (null);
+			if (game.part<BatsmanSelection> ().gameObject.activeSelf) {
+				game.play ("click Batsman" + batsman, "click Select");
+			}
+		}
+		Assert.Equal (10, game.manager.userTeamStatus.wicketsFallen);
+		Assert.Equal (opponent, "" + tournament.getTournamentMatchWinners () [played]);
+
+		game.launch ();
+		tournament = game.part<TournamentManager> ();
+		int next = tournament.getCurrentMatchIndex ();
+		Assert.True (next > played);
+		game.play ("click IPL");
+		Assert.Contains ("" + next, column (game, "Number"));
+		Assert.Equal (6, column (game, "Teams").Length);
+		while (!column (game, "Number").Contains ("" + played)) {
+			game.play ("click Left");
+		}
+		int row = System.Array.IndexOf (column (game, "Number"), "" + played);
+		TournamentSchedule.MatchSchedule match = tournament.getTournamentSchedule ().schedule [played];
+		Assert.Equal (match.team1 + " vs " + match.team2, column (game, "Teams") [row]);
+		Assert.Equal (opponent + " Won The Match", column (game, "Winner") [row]);
+		game.play ("click Right");
+		Assert.Equal ("" + (played / 6 * 6 + 6), column (game, "Number") [0]);
+		game.play ("click Home");
+		Assert.Empty (column (game, "Number"));
+		game.play ("click IPL", "click Play");
+		Assert.Equal ("MUMBAI Vs " + tournament.getOpponentTeam (), game.text ("Canvas/HudLayer/Info/Title"));
+		game.launch ();
+		game.play ("click IPL", "click New Tournament");
+		Assert.Contains ("BANGLORE", game.buttons ());
+		Assert.False (game.part<TournamentManager> ().isRmsAvailable ());
+		Assert.Equal (0, game.part<TournamentManager> ().getCurrentMatchIndex ());
+	}
+
+	static string[] column (Game game, string name)
+	{
+		return System.Array.FindAll (game.play ("show").Split ('\n'), l => l.Contains ("/Row/" + name + ": "))
+			.Select (l => l.Substring (l.IndexOf (": ") + 2).TrimEnd ('\r')).ToArray ();
+	}
+
+	[Fact]
+	public void escapeOpensTheExitDialogWhichPausesResumesLeavesAndQuits ()
+	{
+		using Game game = new Game ();
+		game.play ("click Info");
+		Assert.Contains ("Interstitial ad", game.play ("key Escape"));
+		Assert.Equal (new[] { "Start", "IPL", "Career", "Multiplayer", "Facebook", "Yes", "No" }, game.buttons ());
+		game.play ("key Escape");
+		Assert.DoesNotContain ("Yes", game.buttons ());
+		game.startQuickMatch ();
+		game.play ("key Escape");
+		Assert.Equal (0, Time.timeScale);
+		float time = game.manager.updateTime;
+		game.play ("wait 1");
+		Assert.Equal (time, game.manager.updateTime);
+		game.play ("click No");
+		Assert.Equal (1, Time.timeScale);
+		Assert.DoesNotContain ("Yes", game.buttons ());
+		game.play ("key Escape", "click Yes");
+		Assert.Null (game.text ("Canvas/Scorebar/TeamScore"));
+		Assert.Contains ("Career", game.buttons ());
+		Assert.False (Application.quitRequested);
+		game.play ("key Escape", "click Yes");
+		Assert.True (Application.quitRequested);
+	}
+
+	[Fact]
+	public void multiplayerAsksForAQuickGameAndShowsTheAnswer ()
+	{
+		using Game game = new Game ();
+		game.play ("click Multiplayer");
+		Assert.Equal ("makeAMultiplayerMatch", game.text ("Canvas/MainMenu/InfoText"));
+		game.play ("wait 1");
+		Assert.Equal ("OnRoomConnected False", game.text ("Canvas/MainMenu/InfoText"));
+	}
+
+	[Fact]
+	public void theBannerShowsOnRunsAndHidesAtTheNextBallAndInterstitialsFollowAWin ()
+	{
+		using Game game = new Game ();
+		game.play ("click Info", "click Start");
+		game.waitFor (() => game.part<HudLayer> ().tapToContinue.activeInHierarchy);
+		Assert.Contains ("Banner ad ca-app-pub-0000000000000000/0000000000 LoadAd", game.play ("click Continue"));
+		string ball = game.bat (0);
+		Assert.True (ball.IndexOf ("Banner ad Show") < ball.IndexOf ("Banner ad Hide"));
+		string log = "";
+		while (game.text ("Canvas/MatchResult/Won") == null) {
+			log += game.bat (0);
+		}
+		Assert.Contains ("Interstitial ad ca-app-pub-0000000000000000/1111111111 LoadAd", log);
+		game.play ("click Home");
+		Assert.Contains ("Interstitial ad Show", game.play ("key Escape"));
+	}
+
+	[Fact]
+	public void facebookOpensThePage ()
+	{
+		using Game game = new Game ();
+		Assert.Contains ("OpenURL https://www.facebook.com/example-game-studio", game.play ("click Facebook"));
+	}
+
+	[Fact]
+	public void theCameraFitsTheScreensAspect ()
+	{
+		Screen.SetResolution (1024, 768, true);
+		try {
+			using Game game = new Game ();
+			Assert.Equal (5 / (720f / 1280) * (768f / 1024), game.part<Camera> ().orthographicSize, 3);
+		} finally {
+			Screen.SetResolution (1280, 720, true);
+		}
 	}
 }
