@@ -92,6 +92,14 @@ public sealed class Game : IDisposable
 		play ("click Continue");
 	}
 
+	/// <summary>From the main menu: an IPL match of the default team, its info continued, the first two batsmen picked.</summary>
+	public void startIplMatch ()
+	{
+		play ("click IPL", "click Play");
+		waitFor (() => part<HudLayer> ().tapToContinue.activeInHierarchy);
+		play ("click Continue", "click Select", "click Batsman2", "click Select");
+	}
+
 	public void Dispose ()
 	{
 		Console.SetOut (console);

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -224,9 +223,8 @@ public class JobTests
 	public void anOverEndsWithItsBallPathsThenItsData ()
 	{
 		using Game game = new Game ();
-		game.play ("click Info", "click IPL", "click Play");
-		game.waitFor (() => game.part<HudLayer> ().tapToContinue.activeInHierarchy);
-		game.play ("click Continue", "click Select", "click Batsman2", "click Select");
+		game.play ("click Info");
+		game.startIplMatch ();
 		for (int ball = 0; ball < 6; ball++) {
 			game.bat (0);
 		}
@@ -255,12 +253,11 @@ public class JobTests
 	public void aLostIplMatchIsRecordedAndTheFixturesResumeAtTheNextLaunch ()
 	{
 		using Game game = new Game ();
-		game.play ("click Info", "click IPL", "click Play");
+		game.play ("click Info");
+		game.startIplMatch ();
 		TournamentManager tournament = game.part<TournamentManager> ();
 		int played = tournament.getCurrentMatchIndex ();
 		string opponent = "" + tournament.getOpponentTeam ();
-		game.waitFor (() => game.part<HudLayer> ().tapToContinue.activeInHierarchy);
-		game.play ("click Continue", "click Select", "click Batsman2", "click Select");
 		for (int batsman = 3; game.text ("Canvas/MatchResult/Lost") == null; batsman++) {
 			game.bat (null);
 			if (game.part<BatsmanSelection> ().gameObject.activeSelf) {

@@ -78,9 +78,8 @@ public class RuleTests
 	public void everyThirdOverShowsAnInterstitialAndAWicketOnTheLastBallAsksForABatsman ()
 	{
 		using Game game = new Game ();
-		game.play ("click Info", "click IPL", "click Play");
-		game.waitFor (() => game.part<HudLayer> ().tapToContinue.activeInHierarchy);
-		game.play ("click Continue", "click Select", "click Batsman2", "click Select");
+		game.play ("click Info");
+		game.startIplMatch ();
 		game.manager.userTeamStatus.ballsPlayed = 17;
 		game.bat (0);
 		Assert.Contains ("Interstitial ad", game.play ("tap"));
@@ -206,9 +205,8 @@ public class RuleTests
 	public void theBallsHeightAtTheBoundaryGivesOneTwoThreeFourOrSixRuns ()
 	{
 		using Game game = new Game ();
-		game.play ("click Info", "click IPL", "click Play");
-		game.waitFor (() => game.part<HudLayer> ().tapToContinue.activeInHierarchy);
-		game.play ("click Continue", "click Select", "click Batsman2", "click Select");
+		game.play ("click Info");
+		game.startIplMatch ();
 		List<int> runs = new List<int> ();
 		foreach (float tapAt in new[] { 0, 0.032f, 0.05f, 0.058f, 0.08f }) {
 			int before = game.manager.userTeamStatus.runsScored;
