@@ -87,7 +87,6 @@ public class AchievementManager : MonoBehaviour {
 		if (currentScore > userRecords.bestScore) {
 			userRecords.bestScore = currentScore;
 		}
-		userRecords.total_runs_scored += currentScore;
 		if (isUserwon) {
 			userRecords.total_wins++;
 		}

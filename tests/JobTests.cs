@@ -115,6 +115,7 @@ public class JobTests
 		game.waitFor (() => game.part<AutoPlay> ().tapToContinue.activeInHierarchy);
 		GameManager.TeamStatus user = game.manager.userTeamStatus;
 		Assert.True (user.runsScored >= user.targetScore || user.remainingBalls == 0 || user.wicketsFallen == 10);
+		Assert.Equal ("Your Team " + user.runsScored + "/" + user.wicketsFallen, game.text ("Canvas/AutoPlay/UserTeamScore"));
 		game.play ("click Continue");
 		Assert.NotNull (game.text (user.runsScored >= user.targetScore ? "Canvas/MatchResult/Won" : "Canvas/MatchResult/Lost"));
 	}
@@ -146,7 +147,7 @@ public class JobTests
 		game.launch ();
 		game.startQuickMatch ();
 		Assert.Equal ("BEST " + score, game.text ("Canvas/Scorebar/Stats/Best"));
-		Assert.NotEqual ("RUNS 0", game.text ("Canvas/Scorebar/Stats/TotalRuns"));
+		Assert.Equal ("RUNS " + score, game.text ("Canvas/Scorebar/Stats/TotalRuns"));
 	}
 
 	[Fact]

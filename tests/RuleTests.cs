@@ -86,11 +86,19 @@ public class RuleTests
 		Assert.Equal ("3.0 Ovrs", game.text ("Canvas/EndOfTheOver/Data/Overs"));
 		game.play ("click Continue");
 		game.manager.userTeamStatus.ballsPlayed = 23;
+		string striker = game.text ("Canvas/Scorebar/BatsmanInfo/Name");
 		game.bat (null);
 		Assert.Null (game.text ("Canvas/EndOfTheOver/Data/Overs"));
 		Assert.Equal ("Rohit Sharma", game.text ("Canvas/BatsmanSelection/Rows/Batsman3/Name"));
 		Assert.Empty (game.manager.getBallByBallStatus ());
 		Assert.Empty (game.manager.ball.getBallPath () [0]);
+		game.play ("click Batsman3", "click Select");
+		string nonStriker = game.text ("Canvas/Scorebar/BatsmanInfo/Name");
+		Assert.NotEqual (striker, nonStriker);
+		Assert.NotEqual ("Rohit Sharma", nonStriker);
+		game.manager.userTeamStatus.ballsPlayed = 29;
+		game.bat (0);
+		Assert.Equal ("Rohit Sharma", game.manager._scoreBar.batsmanInfo_name.text);
 	}
 
 	[Fact]

@@ -481,6 +481,7 @@ public class GameManager : MonoBehaviour {
 		userTeamStatus.ballsPlayed ++;
 		userTeamStatus.remainingBalls --;
 		updateInningStatus ();
+		showAutoPlayInfo ();
 	}
 
 	/// <summary>
@@ -701,6 +702,10 @@ public class GameManager : MonoBehaviour {
 		}
 		else 
 		{
+			if(isUserOut)
+			{
+				batsman.setBatsmanOut();
+			}
 			if(userTeamStatus.ballsPlayed % 6 == 0)
 			{
 				batsman.changeBatsmanStrike();
@@ -709,7 +714,6 @@ public class GameManager : MonoBehaviour {
 			if(isUserOut)
 			{
 				GetComponent<UIController>().showBatsmanSelection();
-				batsman.setBatsmanOut();
 				if(userTeamStatus.ballsPlayed % 6 == 0)
 				{
 					resetBallByBallStatus();
