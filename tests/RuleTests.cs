@@ -98,7 +98,8 @@ public class RuleTests
 		Assert.NotEqual ("Rohit Sharma", nonStriker);
 		game.manager.userTeamStatus.ballsPlayed = 29;
 		game.bat (0);
-		Assert.Equal ("Rohit Sharma", game.manager._scoreBar.batsmanInfo_name.text);
+		game.play ("tap", "click Continue");
+		Assert.Equal ("Rohit Sharma", game.text ("Canvas/Scorebar/BatsmanInfo/Name"));
 	}
 
 	[Fact]
