@@ -153,6 +153,7 @@ public class UIController : MonoBehaviour {
 			hudLayer.SetActive(false);
 			GameManager.getInstance()._scoreBar.gameObject.SetActive(false);
 			matchCompletedObj.gameObject.SetActive(false);
+			setMenuState (MenuStates.MENU_STATE_MAINMENU);
 		}
 	}
 	public void showHomeMenu(){

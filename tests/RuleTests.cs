@@ -31,6 +31,14 @@ public class RuleTests
 			Assert.InRange (maker.getUserTargetScore (), 9, 14);
 			Assert.Equal (7, game.manager.userTeamStatus.wicketsFallen);
 		}
+		game.manager.setGameMode (GameManager.GameModes.LEGEND_BATTING);
+		game.manager._rmsManager.userGameData.opponentsUnlocked = 15;
+		int most = 0;
+		for (int i = 0; i < 100; i++) {
+			maker.makeAMatch ();
+			most = System.Math.Max (most, maker.getOpponentTeamInfo ().runsScored);
+		}
+		Assert.InRange (most, 301, maker.maxScoreMaxTeam - 1);
 	}
 
 	[Fact]
@@ -38,17 +46,25 @@ public class RuleTests
 	{
 		using Game game = new Game ();
 		game.manager.setGameMode (GameManager.GameModes.LEGEND_BATTING);
-		for (int win = 0; win < 3; win++) {
+		for (int match = 0; match < 8; match++) {
 			game.manager.setMatchStatus (10, 1, 100, 0);
-			game.manager.userTeamStatus.runsScored++;
+			if (match == 1) {
+				game.manager.userTeamStatus.remainingBalls = 0;
+			} else {
+				game.manager.userTeamStatus.runsScored++;
+			}
 			game.manager.updateInningStatus ();
-			Assert.Equal (GameManager.MatchStatus.MATCH_STATUS_USER_WON, game.manager.userTeamStatus.matchStatus);
+			Assert.Equal (match == 1 ? GameManager.MatchStatus.MATCH_STATUS_USER_LOST : GameManager.MatchStatus.MATCH_STATUS_USER_WON,
+				game.manager.userTeamStatus.matchStatus);
+			if (match == 3) {
+				Assert.Equal (4, game.manager._rmsManager.userGameData.opponentsUnlocked);
+			}
 		}
 		Assert.Equal ("You Won", game.text ("Canvas/MatchResult/Won"));
 		game.launch ();
 		RmsManager.UserData saved = game.manager._rmsManager.userGameData;
-		Assert.Equal (15, saved.userPlayableScore);
-		Assert.Equal (5, saved.opponentsUnlocked);
+		Assert.Equal (19, saved.userPlayableScore);
+		Assert.Equal (6, saved.opponentsUnlocked);
 		Assert.Equal (9, saved.userBattingPlace);
 	}
 
@@ -105,7 +121,7 @@ public class RuleTests
 	[Fact]
 	public void theLeagueIsRankedByPointsFillsThePlayoffsAndResumes ()
 	{
-		using Game game = new Game ();
+		using Game game = new Game (2);
 		TournamentManager tournament = game.part<TournamentManager> ();
 		game.play ("click Info", "click IPL", "click Play");
 		while (tournament.getCurrentMatchIndex () < 56) {
@@ -122,10 +138,12 @@ public class RuleTests
 		Assert.Equal (58, tournament.getCurrentMatchIndex ());
 		Assert.Equal (new[] { Ids.MUMBAI, winners [57] }, new[] { schedule [58].team1, schedule [58].team2 });
 		Assert.Equal (ranked [1], schedule [59].team1);
+		TournamentSchedule.MatchSchedule[] playoffs = schedule.Skip (56).ToArray ();
 
 		game.launch ();
 		tournament = game.part<TournamentManager> ();
 		schedule = tournament.getTournamentSchedule ().schedule;
+		Assert.Equal (playoffs, schedule.Skip (56));
 		Assert.Equal (58, tournament.getCurrentMatchIndex ());
 		Assert.Equal (winners, tournament.getTournamentMatchWinners ());
 		Assert.Equal (new[] { Ids.MUMBAI, winners [57] }, new[] { schedule [58].team1, schedule [58].team2 });
@@ -198,6 +216,18 @@ public class RuleTests
 		game.play ("click Next");
 		Assert.Equal ("Reach 700 Runs In 5 Matches", game.text ("Canvas/HudLayer/CareerInfo/Text"));
 		Assert.Equal (11, ((RmsManager.UserCareerData)RmsManager.loadUserGameData ("user_career_data")).completedStages);
+
+		game.play ("click Continue");
+		game.waitFor (() => game.part<HudLayer> ().tapToContinue.activeInHierarchy);
+		game.play ("click Continue");
+		Scorebar bar = game.part<Scorebar> ();
+		Assert.Equal ("600", game.text ("Canvas/Scorebar/CareerProgress/Indicator2/Runs"));
+		Assert.Equal (0.2f, bar.careerFill_img.fillAmount, 3);
+		game.manager._rmsManager.userCareerData.runsScored = 950;
+		for (int ball = 0; ball < 5; ball++) {
+			bar.updateScoreBar ();
+		}
+		Assert.Equal (0.9f, bar.careerFill_img.fillAmount, 3);
 	}
 
 	static void loseFiveMatches (Game game)

@@ -608,7 +608,7 @@ public class GameManager : MonoBehaviour {
 
 			continuousWins ++;
 			_rmsManager.userGameData.userPlayableScore ++;
-			if(continuousWins == 3)
+			if(continuousWins % 3 == 0)
 			{
 				_rmsManager.userGameData.opponentsUnlocked ++;
 				_rmsManager.userGameData.opponentsUnlocked = Mathf.Clamp(_rmsManager.userGameData.opponentsUnlocked, 
@@ -637,6 +637,7 @@ public class GameManager : MonoBehaviour {
 			onMatchCompleted();
 		} else if (userTeamStatus.remainingBalls < 1) {
 			userTeamStatus.matchStatus = MatchStatus.MATCH_STATUS_USER_LOST;
+			continuousWins = 0;
 			soundValue = 0.1f;
 			if(currentGameState == GameState.GAME_STATE_AUTOPLAY_USERINNINGS)
 			{
@@ -659,6 +660,7 @@ public class GameManager : MonoBehaviour {
 			onMatchCompleted();
 		} else if (userTeamStatus.wicketsFallen >= 10) {
 			userTeamStatus.matchStatus = MatchStatus.MATCH_STATUS_USER_LOST;
+			continuousWins = 0;
 			soundValue = 0.1f;
 			if(currentGameState == GameState.GAME_STATE_AUTOPLAY_USERINNINGS)
 			{

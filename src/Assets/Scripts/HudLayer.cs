@@ -129,6 +129,7 @@ public class HudLayer : MonoBehaviour {
 		if (GameManager.getInstance().getGameMode() == GameManager.GameModes.CAREER) {
 			career_infoObj.SetActive (true);
 			infoObj.SetActive (false);
+			setInfoState (InfoState.INFO_IDLE);
 
 			int totalMatchesPlayed = GameManager.getInstance ().getTotalMatchesPlayed ();
 			if (totalMatchesPlayed == 0) {
@@ -177,6 +178,7 @@ public class HudLayer : MonoBehaviour {
 				infoObj.SetActive (true);
 				currentScore = 0;
 				currentWickets = 0;
+				setInfoState (InfoState.INFO_OPPONENT_SCORE);
 			} else {
 				GameManager.getInstance ().startCricketGame ();
 			}

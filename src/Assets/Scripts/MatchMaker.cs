@@ -75,7 +75,7 @@ public class MatchMaker : MonoBehaviour {
 		}
 
 		int minRuns = minScoreMinTeam + (availableTeamsLen * (minScoreMaxTeam - minScoreMinTeam) / availableTeams.Length) ;
-		int maxRuns = maxScoreMinTeam + (availableTeamsLen * (maxScoreMaxTeam - minScoreMaxTeam) / availableTeams.Length) ;
+		int maxRuns = maxScoreMinTeam + (availableTeamsLen * (maxScoreMaxTeam - maxScoreMinTeam) / availableTeams.Length) ;
 		opponentTeamInfo.runsScored = Random.Range (minRuns, maxRuns);
 
 		int playableScore = Mathf.Min (userGameData.userPlayableScore, opponentTeamInfo.runsScored);

@@ -63,7 +63,7 @@ public class RmsManager : MonoBehaviour {
 		if (File.Exists (filePath)) {
 			BinaryFormatter bf = new BinaryFormatter ();
 			bf.Binder = new SaveDataBinder ();
-			FileStream  fs = File.Open(filePath, FileMode.Open);
+			using FileStream  fs = File.Open(filePath, FileMode.Open);
 			object obj = bf.Deserialize (fs);
 			fs.Close ();
 
@@ -102,7 +102,7 @@ public class RmsManager : MonoBehaviour {
 		if (File.Exists (filePath)) {
 			BinaryFormatter bf = new BinaryFormatter ();
 			bf.Binder = new SaveDataBinder ();
-			FileStream  fs = File.Open(filePath, FileMode.Open);
+			using FileStream  fs = File.Open(filePath, FileMode.Open);
 			object obj = bf.Deserialize (fs);
 			fs.Close ();
 			return obj;

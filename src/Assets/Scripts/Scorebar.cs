@@ -69,7 +69,7 @@ public class Scorebar : MonoBehaviour {
 		if (GameManager.getInstance ().getGameMode () == GameManager.GameModes.CAREER) {
 			int careerRuns = GameManager.getInstance ()._rmsManager.userCareerData.runsScored - currentStageRuns;
 			int startingPoint = 0;
-			int endingCount = 50;
+			int endingCount = nextStageRuns - currentStageRuns;
 			float currentFillAmount = 0;
 			float currentIndicatorFillingPointPos = indicators [currentStageIndex].rectTransform.anchoredPosition.x / runsBg.rect.width ; 
 			float fillAmount = currentIndicatorFillingPointPos + ((float)(careerRuns - startingPoint)/(endingCount - startingPoint)) * (maxStageFill - currentFillAmount) + currentFillAmount ;  
@@ -84,7 +84,8 @@ public class Scorebar : MonoBehaviour {
 	int currentStageRuns;
 
 	void updateCareerInfo() {
-		if (GameManager.getInstance ()._rmsManager.userCareerData.runsScored > nextStageRuns) {
+		// The last indicator's stage runs on to the bar's end.
+		if (GameManager.getInstance ()._rmsManager.userCareerData.runsScored > nextStageRuns && currentStageIndex < careerScores.Length - 2) {
 			currentStageIndex ++;
 			currentStageRuns = nextStageRuns;
 			nextStageRuns = careerScores [currentStageIndex + 1];

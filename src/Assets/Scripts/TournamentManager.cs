@@ -378,6 +378,9 @@ public class TournamentManager : MonoBehaviour {
 	}
 	private void updateTournamentStandings(int winnerId, int loserId, int winnerRuns, int winnerBallsPlayed, int loserRuns, int loserBallsPlayed)
 	{
+		//Playoff matches don't count in the league standings, which the playoffs are drawn from again on resume
+		if (currentMatchIndex >= totalQuailifierMatches + totalLeagueMatches)
+			return;
 		//Winner
 		TournamentStandings winnerTournamentGroupStats = tournamentStatistics [winnerId];
 		winnerTournamentGroupStats.ballsBowled = tournamentStatistics [winnerId].ballsBowled + loserBallsPlayed;

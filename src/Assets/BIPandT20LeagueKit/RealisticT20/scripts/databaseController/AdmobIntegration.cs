@@ -60,6 +60,7 @@ public class AdmobIntegration : MonoBehaviour {
         if (this.bannerView == null)
         {
             RequestBanner();
+            this.bannerView.Hide();
         }
         else
         {
