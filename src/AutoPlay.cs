@@ -14,7 +14,6 @@ public class AutoPlay : MonoBehaviour {
 
 	public void showAutoPlayInfo(){
 		gameObject.SetActive (true);
-		gameObject.SetActive (true);
 		MatchMaker matchMaker = GameManager.getInstance().GetComponent<MatchMaker> ();
 		string opponentTeamName = ("" + matchMaker.getTeamName(matchMaker.opponentTeam));
 

@@ -45,8 +45,7 @@ public class Ball : MonoBehaviour {
 
 		ballPaths = new List<Vector3>[6];
 		for (int i = 0; i < 6; i++) {
-			List<Vector3> list = new List<Vector3>();
-			ballPaths[i] = list;
+			ballPaths[i] = new List<Vector3>();
 		}
 		currentBallIndex = 0;
 	}

@@ -766,14 +766,13 @@ public class GameManager : MonoBehaviour {
 				
 			}while( isAnyStageUnlocked == true );
 
-			int runsScored1 = _rmsManager.userCareerData.runsScored;
 			if (_rmsManager.userCareerData.runsScored >= stageScore) {
 				_rmsManager.userCareerData.completedStages ++;
 				_rmsManager.userCareerData.checkPointRuns = _rmsManager.userCareerData.runsScored;
 				_rmsManager.saveUserCareerData();
 			}
 
-			_challengeComplete.setChallengeComplete(stageScore, runsScored1);
+			_challengeComplete.setChallengeComplete(stageScore, _rmsManager.userCareerData.runsScored);
 			totalMatchesPlayed = 0;
 			isChallengeCompleted = true;
 		}

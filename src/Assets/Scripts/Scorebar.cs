@@ -68,11 +68,9 @@ public class Scorebar : MonoBehaviour {
 
 		if (GameManager.getInstance ().getGameMode () == GameManager.GameModes.CAREER) {
 			int careerRuns = GameManager.getInstance ()._rmsManager.userCareerData.runsScored - currentStageRuns;
-			int startingPoint = 0;
 			int endingCount = nextStageRuns - currentStageRuns;
-			float currentFillAmount = 0;
 			float currentIndicatorFillingPointPos = indicators [currentStageIndex].rectTransform.anchoredPosition.x / runsBg.rect.width ; 
-			float fillAmount = currentIndicatorFillingPointPos + ((float)(careerRuns - startingPoint)/(endingCount - startingPoint)) * (maxStageFill - currentFillAmount) + currentFillAmount ;  
+			float fillAmount = currentIndicatorFillingPointPos + ((float)careerRuns/endingCount) * maxStageFill ;  
 			careerFill_img.fillAmount = fillAmount;
 			updateCareerInfo ();
 		}

@@ -221,9 +221,8 @@ public class TournamentManager : MonoBehaviour {
 
 	}
 	void onQuarterFinalCompleted() {
-		TournamentType type = currentTournamentType;
-		switch (type) {
-		case (TournamentType.QUARTER_FINAL):
+		switch (currentTournamentType) {
+		case TournamentType.QUARTER_FINAL:
 			//Semifinal 1
 			currentTournamentSchedule.schedule[totalQuailifierMatches + totalLeagueMatches + totalQuarterFinalMatches].team1 = 
 				tournamentMatchWinners [totalQuailifierMatches + totalLeagueMatches];
@@ -240,9 +239,8 @@ public class TournamentManager : MonoBehaviour {
 	}
 	void onEliminatorCompleted()
 	{
-		TournamentType type = currentTournamentType;
-		switch (type) {
-		case (TournamentType.SEMI_FINAL_ELIMINATOR):
+		switch (currentTournamentType) {
+		case TournamentType.SEMI_FINAL_ELIMINATOR:
 				currentTournamentSchedule.schedule [totalTournamentMatches - 1].team1 = 
 					tournamentMatchWinners [totalQuailifierMatches + totalLeagueMatches];
 				if (tournamentMatchWinners [totalQuailifierMatches + totalLeagueMatches]== currentTournamentSchedule.schedule [totalQuailifierMatches + totalLeagueMatches].team1) {
@@ -292,12 +290,11 @@ public class TournamentManager : MonoBehaviour {
 			//For each group
 			int totalGroupTeams = tournamentGroupTeams [p].Count;
 			List<TournamentStandings> tournamentGroupStatsCopy = new List<TournamentStandings>();
-			int totalGroupTeamsCount = tournamentGroupTeams [p].Count;
 			List<int> groupRanks = new List<int>();
 
 
-			for (int q = 0; q < totalGroupTeamsCount; q ++) {
-				tournamentGroupStatsCopy.Add (tournamentStatistics[p * totalGroupTeamsCount + q]);	//Add current gropt standings
+			for (int q = 0; q < totalGroupTeams; q ++) {
+				tournamentGroupStatsCopy.Add (tournamentStatistics[p * totalGroupTeams + q]);	//Add current gropt standings
 				groupRanks.Add (q);									//store ranks
 			}
 			tournamentRankings.Add (groupRanks);						//add to temporary ranklist

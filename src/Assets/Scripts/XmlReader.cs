@@ -26,7 +26,7 @@ public class XmlReader {
 		TextAsset xmlTextAsset = Resources.Load<TextAsset>(fileName);
 		xmlDoc.LoadXml (xmlTextAsset.text);
 		//Loads the document
-		XmlNodeList childNodes = ((XmlNode)xmlDoc).ChildNodes.Item(1).ChildNodes;
+		XmlNodeList childNodes = xmlDoc.ChildNodes.Item(1).ChildNodes;
 
 		return childNodes;
 	}

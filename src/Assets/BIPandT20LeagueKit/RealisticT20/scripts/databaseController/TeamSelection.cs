@@ -28,7 +28,7 @@ public class TeamSelection : MonoBehaviour {
 	public void onTeamSelect(TeamInfo team)
 	{
 	    selectedTeam = team;
-	    selectionIndicator.transform.position = (team).gameObject.transform.position;
+	    selectionIndicator.transform.position = team.gameObject.transform.position;
 		userTeam = selectedTeam.teamId;
 		GameManager.getInstance ().GetComponent<TournamentManager> ().setUserTeam (userTeam);
 	}

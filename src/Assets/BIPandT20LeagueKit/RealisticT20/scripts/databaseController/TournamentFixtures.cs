@@ -34,7 +34,7 @@ public class TournamentFixtures : MonoBehaviour {
 		int totalMatches = schedule.totalTournamentMatches;
 		int totalTables = totalMatches / totalRowsPerTable;
 		for (int i = 0 ; i < (totalRowsPerTable-1); i++) {
-			GameObject rowObj = Instantiate<GameObject> (fixtureRow, firstTableTransform);
+			Instantiate<GameObject> (fixtureRow, firstTableTransform);
 		}
 		for (int i = 0 ; i < (totalTables-1); i++) {
 			GameObject tableObj = Instantiate<GameObject> (fixtureTable, tablesContainer.transform);
