@@ -543,13 +543,13 @@ public class GameManager : MonoBehaviour {
 		ball.setBallDirection (1);
 		ball.setGravity (gravity);
 		ball.playBatHitSound ();
-		Vector2 campos = ball.transform.position;
-		float camPositonX = ball.screenHorizontalBoundaries.x - campos.x;
-		float fieldTime = camPositonX / v.x;
+		Vector2 ballPosition = ball.transform.position;
+		float boundaryDistanceX = ball.screenHorizontalBoundaries.x - ballPosition.x;
+		float fieldTime = boundaryDistanceX / v.x;
 		float distanceCovered = (v.y * fieldTime) + 0.5f * gravity * fieldTime * fieldTime;
-		if (campos.y + distanceCovered > ball.run_4_pos) {
+		if (ballPosition.y + distanceCovered > ball.run_4_pos) {
 			_commentary.playCommentary (6);
-		} else if (campos.y + distanceCovered > ball.run_3_pos) {
+		} else if (ballPosition.y + distanceCovered > ball.run_3_pos) {
 			_commentary.playCommentary (4);
 		}
 		batsman.playShotHitEffect ();
@@ -750,15 +750,15 @@ public class GameManager : MonoBehaviour {
 			int stageScore = 50;
 
 			bool isAnyStageUnlocked = false;
-			int iConstantCounter = 0;
+			int countedStages = 0;
 			
 			do {
 				
-				if( iConstantCounter < completedStages  )
+				if( countedStages < completedStages  )
 				{
 					isAnyStageUnlocked = true;
-					iConstantCounter++;
-					stageScore += 50 * (iConstantCounter / 10 + 1) ;
+					countedStages++;
+					stageScore += 50 * (countedStages / 10 + 1) ;
 				}
 				else
 					isAnyStageUnlocked = false;

@@ -61,9 +61,9 @@ public class MatchMaker : MonoBehaviour {
 
 	public void makeAMatch() {
 		RmsManager.UserData userGameData = GetComponent<RmsManager> ().userGameData;
-		int availableTeamsLen = Random.Range (0, userGameData.opponentsUnlocked);
-		availableTeamsLen = Mathf.Min (availableTeamsLen, 14);
-		opponentTeam = availableTeams [availableTeamsLen];
+		int opponentIndex = Random.Range (0, userGameData.opponentsUnlocked);
+		opponentIndex = Mathf.Min (opponentIndex, 14);
+		opponentTeam = availableTeams [opponentIndex];
 
 		opponentTeamInfo.teamId = opponentTeam;
 		opponentTeamInfo.teamName = "" + opponentTeam;
@@ -74,8 +74,8 @@ public class MatchMaker : MonoBehaviour {
 			isFirstInning = Random.Range (0, 10) < 5  ? true : false;
 		}
 
-		int minRuns = minScoreMinTeam + (availableTeamsLen * (minScoreMaxTeam - minScoreMinTeam) / availableTeams.Length) ;
-		int maxRuns = maxScoreMinTeam + (availableTeamsLen * (maxScoreMaxTeam - maxScoreMinTeam) / availableTeams.Length) ;
+		int minRuns = minScoreMinTeam + (opponentIndex * (minScoreMaxTeam - minScoreMinTeam) / availableTeams.Length) ;
+		int maxRuns = maxScoreMinTeam + (opponentIndex * (maxScoreMaxTeam - maxScoreMinTeam) / availableTeams.Length) ;
 		opponentTeamInfo.runsScored = Random.Range (minRuns, maxRuns);
 
 		int playableScore = Mathf.Min (userGameData.userPlayableScore, opponentTeamInfo.runsScored);

@@ -432,22 +432,22 @@ public class TournamentManager : MonoBehaviour {
 		}
 	}
 	private int getTeamIndex(TournamentTeamIds teamId) {
-		bool isBreak = true;
+		bool isSearching = true;
 		int teamIndex = 0;
 		do {
 
 			if (tournamentParticipantIds[teamIndex] == teamId) {
-				isBreak=false;
+				isSearching=false;
 			} else {
 				teamIndex++;
 			}
 			if (teamIndex >= tournamentParticipantIds.Count) {
 				Debug.Log("Team Not exist "+teamId);
-				isBreak = false;
+				isSearching = false;
 				teamIndex = -1;
 			}
 
-		} while(isBreak);
+		} while(isSearching);
 		return teamIndex;
 	}
 	public void loadTournamentRms() {
@@ -515,8 +515,8 @@ public class TournamentManager : MonoBehaviour {
 	}
 	public void makeATournamentMatch()
 	{
-		int over = UnityEngine.Random.Range (150, 250); //RANDOM 150 - 250 RUNS
-		GameManager.getInstance().setAUserMatch(over, currentMatchIndex);
+		int opponentRuns = UnityEngine.Random.Range (150, 250); //RANDOM 150 - 250 RUNS
+		GameManager.getInstance().setAUserMatch(opponentRuns, currentMatchIndex);
 		GameManager.getInstance().setUserTeamName(userSelectedTeam);
 		GameManager.getInstance().setOpponentTeamName(string.Empty+opponentTeam);
 	}
