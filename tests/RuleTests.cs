@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 using Xunit;
 using Ids = TournamentManager.TournamentTeamIds;
 
-/// <summary>The rules that the jobs rest on, through the game's own classes in the scene of the start.</summary>
+/// <summary>The rules that play rests on, through the game's own classes in the scene of the start.</summary>
 public class RuleTests
 {
 	[Fact]

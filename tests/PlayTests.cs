@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job of shared/JOBS.md, played from the start as a player plays it.</summary>
-public class JobTests
+/// <summary>What a player does, a test each, played from the start as a player plays it.</summary>
+public class PlayTests
 {
 	[Fact]
 	public void launchShowsTheInfoOnceThenStart ()
